@@ -148,7 +148,7 @@ namespace MediaPortal.UiComponents.MetroSkin.Models
             {
                 string name = (item.Label("Name", "")).ToString();
                 string fileName = name + ".jpg";
-                string fileName2 = "defaultTileImg.jpg";
+                string defaultFileName = "defaultTileImg.jpg";
                 // The tile image is only probed for existence under the skin's images folder; for
                 // a "Music" item this checks images\Music.jpg and stores just "Music.jpg" as
                 // TileImgUri.
@@ -161,7 +161,7 @@ namespace MediaPortal.UiComponents.MetroSkin.Models
                 }
                 else
                 {
-                    item.SetLabel("TileImgUri", fileName2);
+                    item.SetLabel("TileImgUri", defaultFileName);
                 }
                 // The match is exact and case-sensitive; with no such item m_settingsnav stays
                 // null and SettingsNav does nothing. If several items share the name, the last one
