@@ -238,8 +238,8 @@ namespace MediaPortal.UiComponents.MetroSkin.Models
         {
             // A new navigation bar is built on each call, and its first navigation item is taken
             // as the home entry. If that bar has no items, indexing it throws.
-            WorkflowNavigationBar w = new WorkflowNavigationBar();
-            w.NavigationItems[0].Execute();
+            WorkflowNavigationBar navigationBar = new WorkflowNavigationBar();
+            navigationBar.NavigationItems[0].Execute();
         }
         public void SettingsNav()
         {
