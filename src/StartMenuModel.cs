@@ -139,9 +139,8 @@ namespace MediaPortal.UiComponents.MetroSkin.Models
             TopScreenOptionsVisibility = "Hidden";
             RightSidemenuVisibility = "Hidden";
             BottomScreenOptionsVisibility = "Hidden";
-            m_menuitems = new ItemsList();
-            // Replaces the fresh list just created with the inherited MenuItems, so HomeTiles
-            // exposes that same list and the loop below labels its items in place.
+            // HomeTiles exposes the inherited MenuItems list itself, so the loop below labels its
+            // items in place.
             m_menuitems = MenuItems;
             //Assign the tile image Uris here:
             foreach (ListItem item in m_menuitems)
